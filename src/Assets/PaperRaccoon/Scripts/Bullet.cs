@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The bullet sitting in the catapult.
+public class Bullet : MonoBehaviour
+{
+}

@@ -1,0 +1,7 @@
+// Unity stand-in.
+namespace UnityEngine;
+
+public enum KeyCode
+{
+	Escape = 27
+}

@@ -1,0 +1,7 @@
+// Unity stand-in.
+namespace UnityEngine;
+
+public class MonoBehaviour : Component
+{
+	internal bool m_started;
+}

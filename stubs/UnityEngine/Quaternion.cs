@@ -1,0 +1,7 @@
+// Unity stand-in.
+namespace UnityEngine;
+
+public struct Quaternion
+{
+	public static Quaternion identity;
+}

@@ -1,0 +1,7 @@
+// Unity stand-in.
+namespace UnityEngine;
+
+public static class Screen
+{
+	public static int width = 800;
+}

@@ -1,0 +1,7 @@
+// Unity stand-in.
+namespace UnityEngine;
+
+public enum SendMessageOptions
+{
+	DontRequireReceiver = 1
+}

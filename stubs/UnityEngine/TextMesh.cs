@@ -1,0 +1,7 @@
+// Unity stand-in.
+namespace UnityEngine;
+
+public class TextMesh : Component
+{
+	public string text;
+}
