@@ -54,7 +54,7 @@ public class Host
 				PlayerPrefs.SetInt("ammo" + words[1], (int)Number(words[2]));
 				break;
 			case "gameover":
-				((GameGUI)UnityEngine.Object.FindObjectOfType(typeof(GameGUI))).SetGameOver("1" == words[1], (int)Number(words[2]), "1" == words[3]);
+				((GameGUI)UnityEngine.Object.FindObjectOfType(typeof(GameGUI)))?.SetGameOver("1" == words[1], (int)Number(words[2]), "1" == words[3]);
 				break;
 			case "show":
 				Frame();

@@ -70,9 +70,9 @@ public class Scenes
 			gui.m_ammoBalls[i] = Paint(Make("ammo_ball" + i, gui.m_guiIngame), null);
 			gui.m_specialAmmoTexts[i] = Make("btn_text_ammo" + i, gui.m_guiIngame).AddComponent<TextMesh>();
 		}
-		gui.m_endCaption = Text("end_caption", true);
-		gui.m_skipLevelCaption = Text("skip_caption", true);
-		gui.m_outOfBulletsGui = Text("out_of_bullets", false);
+		gui.m_endCaption = Text(Make("end_caption"));
+		gui.m_skipLevelCaption = Text(Make("skip_caption"));
+		gui.m_outOfBulletsGui = Text(Hidden("out_of_bullets"));
 	}
 
 	// Every "btn_" and each level button is a GUI3dButton.
@@ -99,10 +99,9 @@ public class Scenes
 		return renderer;
 	}
 
-	static EasyFontTextMesh Text(string a_name, bool a_active)
+	static EasyFontTextMesh Text(GameObject a_object)
 	{
-		GameObject text = Make(a_name, null, a_active);
-		Paint(text, null);
-		return text.AddComponent<EasyFontTextMesh>();
+		Paint(a_object, null);
+		return a_object.AddComponent<EasyFontTextMesh>();
 	}
 }

@@ -1,5 +1,4 @@
 // Unity stand-in; each call prints itself.
-using System;
 
 namespace UnityEngine;
 
@@ -13,15 +12,15 @@ public static class Application
 
 	public static void LoadLevel(int a_level)
 	{
-		Console.WriteLine("LoadLevel " + a_level);
+		Debug.Log("LoadLevel " + a_level);
 		levelToLoad = a_level;
 	}
 
-	public static void OpenURL(string a_url) => Console.WriteLine("OpenURL " + a_url);
+	public static void OpenURL(string a_url) => Debug.Log("OpenURL " + a_url);
 
 	public static void Quit()
 	{
-		Console.WriteLine("Quit");
+		Debug.Log("Quit");
 		quit = true;
 	}
 }
