@@ -111,21 +111,21 @@ public class GameGUI : MonoBehaviour
 			}
 
 			// Update special ammo texts.
-			int ac = 0;
+			int ammoTypeNo = 0;
 			int sumSpecialAmmo = 0;
 			foreach(TextMesh t in m_specialAmmoTexts)
 			{
-				int ammocount = PlayerPrefs.GetInt("ammo" + ac, 15);
-				sumSpecialAmmo += ammocount;
+				int specialAmmoCount = PlayerPrefs.GetInt("ammo" + ammoTypeNo, 15);
+				sumSpecialAmmo += specialAmmoCount;
 
-				string text = ammocount.ToString() + "x";
+				string text = specialAmmoCount.ToString() + "x";
 				if(t.text != text)
 				{
 					t.SendMessage("Animate", SendMessageOptions.DontRequireReceiver);
 					t.text = text;
 				}
 
-				ac++;
+				ammoTypeNo++;
 			}
 
 			// Zero bullets caption.
